@@ -11,12 +11,96 @@ namespace SybeRa
 	[TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable)]
 	public interface ISybeRaX
 	{
+		[DispId(1)]
+		bool Visible
+		{
+			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+			[DispId(1)]
+			get;
+
+			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+			[DispId(1)]
+			set;
+		}
+
+		[DispId(2)]
+		string PadCaption
+		{
+			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+			[DispId(2)]
+			get;
+
+			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+			[DispId(2)]
+			set;
+		}
+
+		[DispId(3)]
+		string Text
+		{
+			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+			[DispId(3)]
+			get;
+
+			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+			[DispId(3)]
+			set;
+		}
+
+		[DispId(4)]
+		string Caption
+		{
+			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+			[DispId(4)]
+			get;
+
+			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+			[DispId(4)]
+			set;
+		}
+
+		[DispId(5)]
+		bool NumericOnly
+		{
+			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+			[DispId(5)]
+			get;
+
+			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+			[DispId(5)]
+			set;
+		}
+
+		[DispId(6)]
+		string ConfigXML
+		{
+			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+			[DispId(6)]
+			get;
+
+			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+			[DispId(6)]
+			set;
+		}
+
 		/// <summary>
 		/// DispId -552 is the stock AboutBox member of an ActiveX control.
 		/// </summary>
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
 		[DispId(-552)]
 		void AboutBox();
+
+		[DispId(-514)]
+		bool Enabled
+		{
+			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+			[DispId(-514)]
+			get;
+
+			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+			[DispId(-514)]
+			set;
+		}
 
 		/// <summary>
 		/// The getter and both setters share DispId -512, so they address the same stock Font
@@ -37,9 +121,25 @@ namespace SybeRa
 		void set_Font([In][MarshalAs(UnmanagedType.Interface)][ComAliasName("stdole.IFontDisp")] ref IFontDisp Value);
 
 		/// <summary>
-		/// PadFont exposes only a by-value setter, so its current font cannot be read through this
-		/// interface.
+		/// As with Font, the PadFont getter and both setters share DispId 7. let_PadFont passes the
+		/// font by value and the PadFont setter by reference.
 		/// </summary>
+		[DispId(7)]
+		[ComAliasName("stdole.IFontDisp")]
+		IFontDisp PadFont
+		{
+			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+			[return: MarshalAs(UnmanagedType.Interface)]
+			[return: ComAliasName("stdole.IFontDisp")]
+			[DispId(7)]
+			get;
+
+			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+			[DispId(7)]
+			[param: In][param: MarshalAs(UnmanagedType.Interface)][param: ComAliasName("stdole.IFontDisp")]
+			set;
+		}
+
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
 		[DispId(7)]
 		void let_PadFont([In][MarshalAs(UnmanagedType.Interface)][ComAliasName("stdole.IFontDisp")] IFontDisp Value);
@@ -47,6 +147,13 @@ namespace SybeRa
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
 		[DispId(8)]
 		void Open();
+	}
+
+	[ComImport]
+	[Guid("64FCD41D-88EB-47D6-BE0E-99622AFCD8A1")]
+	[CoClass(typeof(SybeRaXClass))]
+	public interface SybeRaX : ISybeRaX, ISybeRaXEvents_Event
+	{
 	}
 
 	/// <summary>
@@ -91,6 +198,20 @@ namespace SybeRa
 
 	[ComVisible(false)]
 	public delegate void ISybeRaXEvents_OnOpenEventHandler();
+
+	[ComEventInterface(typeof(ISybeRaXEvents), typeof(ISybeRaXEvents_EventProvider))]
+	[TypeLibType(TypeLibTypeFlags.FHidden)]
+	[ComVisible(false)]
+	public interface ISybeRaXEvents_Event
+	{
+		event ISybeRaXEvents_OnActivateEventHandler OnActivate;
+
+		event ISybeRaXEvents_OnChangeEventHandler OnChange;
+
+		event ISybeRaXEvents_OnOpenEventHandler OnOpen;
+
+		event ISybeRaXEvents_OnCloseEventHandler OnClose;
+	}
 
 	/// <summary>
 	/// This sink is registered with the control's connection point. Its public fields are written
@@ -486,6 +607,67 @@ namespace SybeRa
 		}
 	}
 
+	internal sealed partial class ISybeRaXEvents_EventProvider
+	{
+		event ISybeRaXEvents_OnActivateEventHandler ISybeRaXEvents_Event.OnActivate
+		{
+			add { add_OnActivate(value); }
+			remove { remove_OnActivate(value); }
+		}
+
+		event ISybeRaXEvents_OnChangeEventHandler ISybeRaXEvents_Event.OnChange
+		{
+			add { add_OnChange(value); }
+			remove { remove_OnChange(value); }
+		}
+
+		event ISybeRaXEvents_OnOpenEventHandler ISybeRaXEvents_Event.OnOpen
+		{
+			add { add_OnOpen(value); }
+			remove { remove_OnOpen(value); }
+		}
+
+		event ISybeRaXEvents_OnCloseEventHandler ISybeRaXEvents_Event.OnClose
+		{
+			add { add_OnClose(value); }
+			remove { remove_OnClose(value); }
+		}
+
+		/// <summary>
+		/// Unadvises every sink still in the list and releases the connection point, so the next
+		/// add calls Init again. Like a finalizer, it lets no exception out.
+		/// </summary>
+#pragma warning disable CS0465
+		public void Finalize()
+#pragma warning restore CS0465
+		{
+			System.Threading.Monitor.Enter(this);
+			try
+			{
+				if (m_ConnectionPoint != null)
+				{
+					int nCount = m_aEventSinkHelpers.Count;
+					for (int i = 0; i < nCount; i++)
+					{
+						SybeRa.ISybeRaXEvents_SinkHelper eventSinkHelper = (SybeRa.ISybeRaXEvents_SinkHelper)m_aEventSinkHelpers[i];
+						m_ConnectionPoint.Unadvise(eventSinkHelper.m_dwCookie);
+					}
+
+					Marshal.ReleaseComObject(m_ConnectionPoint);
+					m_ConnectionPoint = null;
+					m_aEventSinkHelpers = null;
+				}
+			}
+			catch (Exception)
+			{
+			}
+			finally
+			{
+				System.Threading.Monitor.Exit(this);
+			}
+		}
+	}
+
 	/// <summary>
 	/// The event source is named through a double-null-terminated list, which is the format
 	/// ComSourceInterfaces expects. Creating this class creates the ActiveX control itself.
@@ -497,9 +679,93 @@ namespace SybeRa
 	[TypeLibType(TypeLibTypeFlags.FCanCreate | TypeLibTypeFlags.FControl)]
 	public class SybeRaXClass : ISybeRaX, SybeRaX, ISybeRaXEvents_Event
 	{
+		[DispId(1)]
+		public virtual extern bool Visible
+		{
+			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+			[DispId(1)]
+			get;
+
+			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+			[DispId(1)]
+			set;
+		}
+
+		[DispId(2)]
+		public virtual extern string PadCaption
+		{
+			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+			[DispId(2)]
+			get;
+
+			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+			[DispId(2)]
+			set;
+		}
+
+		[DispId(3)]
+		public virtual extern string Text
+		{
+			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+			[DispId(3)]
+			get;
+
+			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+			[DispId(3)]
+			set;
+		}
+
+		[DispId(4)]
+		public virtual extern string Caption
+		{
+			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+			[DispId(4)]
+			get;
+
+			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+			[DispId(4)]
+			set;
+		}
+
+		[DispId(5)]
+		public virtual extern bool NumericOnly
+		{
+			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+			[DispId(5)]
+			get;
+
+			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+			[DispId(5)]
+			set;
+		}
+
+		[DispId(6)]
+		public virtual extern string ConfigXML
+		{
+			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+			[DispId(6)]
+			get;
+
+			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+			[DispId(6)]
+			set;
+		}
+
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
 		[DispId(-552)]
 		public virtual extern void AboutBox();
+
+		[DispId(-514)]
+		public virtual extern bool Enabled
+		{
+			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+			[DispId(-514)]
+			get;
+
+			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+			[DispId(-514)]
+			set;
+		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)][
 			return: MarshalAs(UnmanagedType.Interface)]
@@ -515,6 +781,22 @@ namespace SybeRa
 		[DispId(-512)]
 		public virtual extern void set_Font([In][MarshalAs(UnmanagedType.Interface)][ComAliasName("stdole.IFontDisp")] ref IFontDisp Value);
 
+		[DispId(7)]
+		[ComAliasName("stdole.IFontDisp")]
+		public virtual extern IFontDisp PadFont
+		{
+			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+			[return: MarshalAs(UnmanagedType.Interface)]
+			[return: ComAliasName("stdole.IFontDisp")]
+			[DispId(7)]
+			get;
+
+			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+			[DispId(7)]
+			[param: In][param: MarshalAs(UnmanagedType.Interface)][param: ComAliasName("stdole.IFontDisp")]
+			set;
+		}
+
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
 		[DispId(7)]
 		public virtual extern void let_PadFont([In][MarshalAs(UnmanagedType.Interface)][ComAliasName("stdole.IFontDisp")] IFontDisp Value);
@@ -522,6 +804,14 @@ namespace SybeRa
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
 		[DispId(8)]
 		public virtual extern void Open();
+
+		public virtual extern event ISybeRaXEvents_OnActivateEventHandler OnActivate;
+
+		public virtual extern event ISybeRaXEvents_OnChangeEventHandler OnChange;
+
+		public virtual extern event ISybeRaXEvents_OnOpenEventHandler OnOpen;
+
+		public virtual extern event ISybeRaXEvents_OnCloseEventHandler OnClose;
 	}
 
 	/// <summary>

@@ -130,7 +130,7 @@ public class AxSybeRaX : AxHost
 			{
 
 				if ( ocx != null && PropsValid())
-					return AxHost.GetFontFromIFont(ocx.Font) ;
+					return AxHost.GetFontFromIFont(ocx.get_Font()) ;
 				return base.Font;
 			}
 			// The conversion runs before ocx is checked, so it happens even when the control is
