@@ -31,6 +31,18 @@ public class EventTests
 		((IDisposable)provider).Dispose();
 		stub.Text = "43";
 		Assert.Equal(1, changed);
+
+		AdviseAndDrop(stub, attribute.EventProvider, () => changed++);
+		GC.Collect();
+		GC.WaitForPendingFinalizers();
+		stub.Text = "44";
+		Assert.Equal(1, changed);
+	}
+
+	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+	private static void AdviseAndDrop(SybeRaXStub stub, Type providerType, ISybeRaXEvents_OnChangeEventHandler onChange)
+	{
+		((ISybeRaXEvents_Event)Activator.CreateInstance(providerType, stub)).OnChange += onChange;
 	}
 
 	[Fact]

@@ -602,7 +602,7 @@ namespace SybeRa
 		/// </summary>
 		public void Dispose()
 		{
-			Finalize();
+			Cleanup();
 			System.GC.SuppressFinalize(this);
 		}
 	}
@@ -633,13 +633,16 @@ namespace SybeRa
 			remove { remove_OnClose(value); }
 		}
 
+		~ISybeRaXEvents_EventProvider()
+		{
+			Cleanup();
+		}
+
 		/// <summary>
 		/// Unadvises every sink still in the list and releases the connection point, so the next
-		/// add calls Init again. Like a finalizer, it lets no exception out.
+		/// add calls Init again. As the finalizer calls it, it lets no exception out.
 		/// </summary>
-#pragma warning disable CS0465
-		public void Finalize()
-#pragma warning restore CS0465
+		private void Cleanup()
 		{
 			System.Threading.Monitor.Enter(this);
 			try
