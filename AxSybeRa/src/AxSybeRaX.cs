@@ -12,7 +12,7 @@ namespace AxSybeRa
 	[DefaultEvent("OnActivate")] 
 	[AxHost.ClsidAttribute("{388b46d2-774d-44bb-b8aa-fb4f50203bb4}")]
 	[DesignTimeVisible(true)]
-public class AxSybeRaX : AxHost
+	public class AxSybeRaX : AxHost
 	{
 		#region Private Variables
 
@@ -45,13 +45,13 @@ public class AxSybeRaX : AxHost
 			{
 				if ( ocx == null )
 					throw new InvalidActiveXStateException("CtlVisible",ActiveXInvokeKind.PropertyGet);
-				return (bool)ocx.Visible;
+				return ocx.Visible;
 			}
 			set
 			{
 				if ( ocx == null )
 					throw new InvalidActiveXStateException("CtlVisible",ActiveXInvokeKind.PropertySet);
-				ocx.Visible = (bool)value;
+				ocx.Visible = value;
 			}
 		}
 
@@ -66,7 +66,7 @@ public class AxSybeRaX : AxHost
 			{
 
 				if ( ocx != null && PropsValid())
-					return (bool)ocx.Enabled;
+					return ocx.Enabled;
 				return base.Enabled;
 			}
 			// The base value is always stored first, so a value set before the control is created
@@ -75,7 +75,7 @@ public class AxSybeRaX : AxHost
 			{
 				base.Enabled = value;
 				if (ocx != null)
-				ocx.Enabled = (bool)value;
+				ocx.Enabled = value;
 			}
 		}
 
@@ -90,13 +90,13 @@ public class AxSybeRaX : AxHost
 			{
 				if ( ocx == null )
 					throw new InvalidActiveXStateException("CtlText",ActiveXInvokeKind.PropertyGet);
-				return (string)ocx.Text;
+				return ocx.Text;
 			}
 			set
 			{
 				if ( ocx == null )
 					throw new InvalidActiveXStateException("CtlText",ActiveXInvokeKind.PropertySet);
-				ocx.Text = (string)value;
+				ocx.Text = value;
 			}
 		}
 
@@ -108,13 +108,13 @@ public class AxSybeRaX : AxHost
 			{
 				if ( ocx == null )
 					throw new InvalidActiveXStateException("Caption",ActiveXInvokeKind.PropertyGet);
-				return (string)ocx.Caption;
+				return ocx.Caption;
 			}
 			set
 			{
 				if ( ocx == null )
 					throw new InvalidActiveXStateException("Caption",ActiveXInvokeKind.PropertySet);
-				ocx.Caption = (string)value;
+				ocx.Caption = value;
 			}
 		}
 
@@ -130,19 +130,19 @@ public class AxSybeRaX : AxHost
 			{
 
 				if ( ocx != null && PropsValid())
-					return AxHost.GetFontFromIFont(ocx.get_Font()) ;
+					return AxHost.GetFontFromIFont(ocx.get_Font());
 				return base.Font;
 			}
 			// The conversion runs before ocx is checked, so it happens even when the control is
 			// not yet attached; base.Font keeps the value for that case.
 			set
 			{
-				stdole.IFontDisp oUnthFont = (stdole.IFontDisp)GetIFontFromFont(value);
+				stdole.IFontDisp fontDisp = (stdole.IFontDisp)GetIFontFromFont(value);
 				base.Font = value;
 				// let_Font assigns the font by value rather than by reference, unlike PadFont
 				// below, which uses a plain property set.
 				if (ocx != null)
-				ocx.let_Font((stdole.IFontDisp)oUnthFont);
+				ocx.let_Font(fontDisp);
 			}
 		}
 
@@ -154,13 +154,13 @@ public class AxSybeRaX : AxHost
 			{
 				if ( ocx == null )
 					throw new InvalidActiveXStateException("NumericOnly",ActiveXInvokeKind.PropertyGet);
-				return (bool)ocx.NumericOnly;
+				return ocx.NumericOnly;
 			}
 			set
 			{
 				if ( ocx == null )
 					throw new InvalidActiveXStateException("NumericOnly",ActiveXInvokeKind.PropertySet);
-				ocx.NumericOnly = (bool)value;
+				ocx.NumericOnly = value;
 			}
 		}
 
@@ -172,13 +172,13 @@ public class AxSybeRaX : AxHost
 			{
 				if ( ocx == null )
 					throw new InvalidActiveXStateException("PadCaption",ActiveXInvokeKind.PropertyGet);
-				return (string)ocx.PadCaption;
+				return ocx.PadCaption;
 			}
 			set
 			{
 				if ( ocx == null )
 					throw new InvalidActiveXStateException("PadCaption",ActiveXInvokeKind.PropertySet);
-				ocx.PadCaption = (string)value;
+				ocx.PadCaption = value;
 			}
 		}
 
@@ -190,13 +190,13 @@ public class AxSybeRaX : AxHost
 			{
 				if ( ocx == null )
 					throw new InvalidActiveXStateException("ConfigXML",ActiveXInvokeKind.PropertyGet);
-				return (string)ocx.ConfigXML;
+				return ocx.ConfigXML;
 			}
 			set
 			{
 				if ( ocx == null )
 					throw new InvalidActiveXStateException("ConfigXML",ActiveXInvokeKind.PropertySet);
-				ocx.ConfigXML = (string)value;
+				ocx.ConfigXML = value;
 			}
 		}
 
@@ -211,13 +211,13 @@ public class AxSybeRaX : AxHost
 			{
 				if ( ocx == null )
 					throw new InvalidActiveXStateException("PadFont",ActiveXInvokeKind.PropertyGet);
-				return (Font)AxHost.GetFontFromIFont(ocx.PadFont);
+				return AxHost.GetFontFromIFont(ocx.PadFont);
 			}
 			set
 			{
 				if ( ocx == null )
 					throw new InvalidActiveXStateException("PadFont",ActiveXInvokeKind.PropertySet);
-				ocx.PadFont = (stdole.IFontDisp)AxHost.GetIFontFromFont((Font)value);
+				ocx.PadFont = (stdole.IFontDisp)AxHost.GetIFontFromFont(value);
 			}
 		}
 
@@ -395,26 +395,22 @@ public class AxSybeRaX : AxHost
 		/// </summary>
 		public virtual void OnActivate()
 		{
-			System.EventArgs e = new System.EventArgs();
-			parent.RaiseOnOnActivate(parent,e);
+			parent.RaiseOnOnActivate(parent, new System.EventArgs());
 		}
 
 		public virtual void OnChange()
 		{
-			System.EventArgs e = new System.EventArgs();
-			parent.RaiseOnOnChange(parent,e);
+			parent.RaiseOnOnChange(parent, new System.EventArgs());
 		}
 
 		public virtual void OnOpen()
 		{
-			System.EventArgs e = new System.EventArgs();
-			parent.RaiseOnOnOpen(parent,e);
+			parent.RaiseOnOnOpen(parent, new System.EventArgs());
 		}
 
 		public virtual void OnClose()
 		{
-			System.EventArgs e = new System.EventArgs();
-			parent.RaiseOnOnClose(parent,e);
+			parent.RaiseOnOnClose(parent, new System.EventArgs());
 		}
 
 		#endregion Event Handler Methods
