@@ -293,34 +293,11 @@ namespace SybeRa
 
 		private void Init()
 		{
-			System.Runtime.InteropServices.ComTypes.IConnectionPoint iConnectionPoint = null;
-			// The interface ID is built from its sixteen raw bytes. The Guid byte constructor
-			// reads the first three fields little-endian, so the byte order here is not the order
-			// of the text form.
-			Guid guid = new Guid(new byte[] { 
-			226, 
-			231, 
-			157, 
-			242, 
-			109, 
-			119, 
-			198, 
-			74, 
-			140, 
-			19, 
-			70, 
-			108, 
-			186, 
-			5, 
-			6, 
-			168
-		 }
-		 );
+			Guid guid = typeof(ISybeRaXEvents).GUID;
 			// FindConnectionPoint fails if the control has no connection point for this interface
 			// ID, so the first subscription surfaces that error to the caller instead of creating
 			// a sink.
-			m_ConnectionPointContainer.FindConnectionPoint(ref guid, out iConnectionPoint);
-			m_ConnectionPoint = iConnectionPoint;
+			m_ConnectionPointContainer.FindConnectionPoint(ref guid, out m_ConnectionPoint);
 			m_aEventSinkHelpers = new System.Collections.ArrayList();
 		}
 
