@@ -1,6 +1,5 @@
 using System;
 using System.Runtime.InteropServices;
-using System.Diagnostics.CodeAnalysis;
 
 namespace SybeRa
 {
@@ -106,8 +105,8 @@ namespace SybeRa
 		/// The getter and both setters share DispId -512, so they address the same stock Font
 		/// property. let_Font passes the font by value and set_Font by reference.
 		/// </summary>
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)][
-			return: MarshalAs(UnmanagedType.Interface)]
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+		[return: MarshalAs(UnmanagedType.Interface)]
 		[return: ComAliasName("stdole.IFontDisp")]
 		[DispId(-512)]
 		IFontDisp get_Font();
@@ -241,7 +240,6 @@ namespace SybeRa
 			{
 				m_OnActivateDelegate();
 			}
-			return;
 		}
 
 		public void OnChange()
@@ -250,7 +248,6 @@ namespace SybeRa
 			{
 				m_OnChangeDelegate();
 			}
-			return;
 		}
 
 		public void OnOpen()
@@ -259,7 +256,6 @@ namespace SybeRa
 			{
 				m_OnOpenDelegate();
 			}
-			return;
 		}
 
 		public void OnClose()
@@ -268,7 +264,6 @@ namespace SybeRa
 			{
 				m_OnCloseDelegate();
 			}
-			return;
 		}
 
 		/// <summary>
@@ -747,8 +742,8 @@ namespace SybeRa
 			set;
 		}
 
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)][
-			return: MarshalAs(UnmanagedType.Interface)]
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]
+		[return: MarshalAs(UnmanagedType.Interface)]
 		[return: ComAliasName("stdole.IFontDisp")]
 		[DispId(-512)]
 		public virtual extern IFontDisp get_Font();
